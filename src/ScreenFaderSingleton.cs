@@ -1,0 +1,52 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The one screen fader, kept across scene loads with its fader canvas.
+/// </summary>
+public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
+
+	public float fadeTime = 0.5f;
+	public string playerSelectScene = "PlayerSelect";
+	private CanvasGroup fader;
+
+	// spawns the fader canvas now rather than at the first fade
+	public void DebugSpawn () {
+		Debug.Log ("Screen fader spawned: " + Fader ().name);
+	}
+
+	public void FadeAndLoadPlayerSelectScene () {
+		StartCoroutine ("FadeAndLoad");
+	}
+
+	CanvasGroup Fader () {
+		if (!fader) {
+			DontDestroyOnLoad (gameObject);
+			GameObject faderCanvas = Instantiate (GameVariables.screenFaderPrefab) as GameObject;
+			DontDestroyOnLoad (faderCanvas);
+			fader = faderCanvas.GetComponent<CanvasGroup> ();
+		}
+		return fader;
+	}
+
+	// fades to black, loads the scene behind the black screen, then fades back in
+	IEnumerator FadeAndLoad () {
+		CanvasGroup canvasGroup = Fader ();
+		canvasGroup.blocksRaycasts = true;
+		for (float t = 0f; t < fadeTime; t += Time.deltaTime) {
+			canvasGroup.alpha = t / fadeTime;
+			yield return null;
+		}
+		canvasGroup.alpha = 1f;
+
+		SceneManager.LoadScene (playerSelectScene);
+
+		for (float t = fadeTime; t > 0f; t -= Time.deltaTime) {
+			canvasGroup.alpha = t / fadeTime;
+			yield return null;
+		}
+		canvasGroup.alpha = 0f;
+		canvasGroup.blocksRaycasts = false;
+	}
+}
