@@ -7,8 +7,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
 
-	public float fadeTime = 0.5f;
-	public string playerSelectScene = "PlayerSelect";
+	private const float fadeTime = 0.5f;
+	private const string playerSelectScene = "PlayerSelect";
 	private CanvasGroup fader;
 
 	// spawns the fader canvas now rather than at the first fade
