@@ -28,8 +28,9 @@ static class Program {
 		};
 		SceneManager.LoadScene("Game");
 		PlayRound();
-		SceneManager.LoadScene("PlayerSelect");
-		EngineLoop.Step(frame);
+		// as a game-over button would
+		Singleton<ScreenFaderSingleton>.Instance.FadeAndLoadPlayerSelectScene();
+		Run(1f);
 		ShowShop("Shop opened");
 		foreach (Button button in new[] { shop.playerPurchaseButtons[2], shop.playerPurchaseButtons[1], shop.playerPurchaseButtons[1], shop.closePanelButton, shop.backButton }) {
 			EventSystem.current.SetSelectedGameObject(button.gameObject);
@@ -37,7 +38,7 @@ static class Program {
 			ShowShop("Clicked " + button.name);
 		}
 		Run(1f);
-		ShowShop("Shop after the fade");
+		Console.WriteLine("Back in scene " + SceneManager.GetActiveScene().name);
 	}
 
 	static void PlayRound() {

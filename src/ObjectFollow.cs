@@ -24,7 +24,8 @@ public class ObjectFollow : MonoBehaviour
     void Start()
     {
         // sets the objects offset to the main camera to know when to move
-        offset = transform.position - target.position;
+        if (target != null)
+            offset = transform.position - target.position;
     }
 
     /// <summary>

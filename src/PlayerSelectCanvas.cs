@@ -196,7 +196,7 @@ public class PlayerSelectCanvas : MonoBehaviour
             UIManager.Instance.PlayButtonClickedSound();
         }
 
-        Singleton<ScreenFaderSingleton>.Instance.FadeAndLoadPlayerSelectScene();
+        Singleton<ScreenFaderSingleton>.Instance.FadeAndLoadPreviousScene();
 	}
 
 	public void ClosePanel() 

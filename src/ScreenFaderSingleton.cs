@@ -10,6 +10,7 @@ public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
 	private const float fadeTime = 0.5f;
 	private const string playerSelectScene = "PlayerSelect";
 	private CanvasGroup fader;
+	private string previousScene;
 
 	// spawns the fader canvas now rather than at the first fade
 	public void DebugSpawn () {
@@ -17,7 +18,12 @@ public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
 	}
 
 	public void FadeAndLoadPlayerSelectScene () {
-		StartCoroutine ("FadeAndLoad");
+		StartCoroutine ("FadeAndLoad", playerSelectScene);
+	}
+
+	// back to the scene that the last fade left
+	public void FadeAndLoadPreviousScene () {
+		StartCoroutine ("FadeAndLoad", previousScene);
 	}
 
 	CanvasGroup Fader () {
@@ -31,7 +37,7 @@ public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
 	}
 
 	// fades to black, loads the scene behind the black screen, then fades back in
-	IEnumerator FadeAndLoad () {
+	IEnumerator FadeAndLoad (string sceneName) {
 		CanvasGroup canvasGroup = Fader ();
 		canvasGroup.blocksRaycasts = true;
 		for (float t = 0f; t < fadeTime; t += Time.deltaTime) {
@@ -40,7 +46,8 @@ public class ScreenFaderSingleton : Singleton<ScreenFaderSingleton> {
 		}
 		canvasGroup.alpha = 1f;
 
-		SceneManager.LoadScene (playerSelectScene);
+		previousScene = SceneManager.GetActiveScene ().name;
+		SceneManager.LoadScene (sceneName);
 
 		for (float t = fadeTime; t > 0f; t -= Time.deltaTime) {
 			canvasGroup.alpha = t / fadeTime;

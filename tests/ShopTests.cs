@@ -38,7 +38,10 @@ public class ShopTests : SceneTest {
 
 	[Fact]
 	public void ShipsAreBoughtWithSavedGemsOrSelectedWhenOwned() {
+		SceneManager.LoadScene("Game");
 		FaderPrefab();
+		Singleton<ScreenFaderSingleton>.Instance.FadeAndLoadPlayerSelectScene();
+		Run(4);
 		var manager = new GameObject("UIManager").AddComponent<UIManager>();
 		StringWriter output = Speaker(manager);
 		new GameObject("EventSystem").AddComponent<EventSystem>();
@@ -79,7 +82,7 @@ public class ShopTests : SceneTest {
 		Click(shop.backButton);
 		Run(4);
 		Assert.Contains("Sound: ButtonClicked", output.ToString());
-		Assert.Equal("PlayerSelect", SceneManager.GetActiveScene().name);
+		Assert.Equal("Game", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]

@@ -17,8 +17,8 @@ public class MonoBehaviour : Behaviour {
 	}
 
 	// Runs to the first yield now; then one step a frame.
-	public void StartCoroutine(string methodName) {
-		var routine = (IEnumerator)Send(methodName);
+	public void StartCoroutine(string methodName, object value = null) {
+		var routine = (IEnumerator)Send(methodName, value);
 		if (routine.MoveNext()) routines.Add(routine);
 	}
 
