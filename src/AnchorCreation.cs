@@ -21,7 +21,7 @@ public class AnchorCreation : MonoBehaviour {
 	public GameObject finishedLevelGameObject;
 
 	void Awake () {
-        // create the grids in the awake function before anything else
+        // create the anchors in the awake function before anything else
 		GenerateAllAnchors ();
 	}
 
@@ -36,11 +36,11 @@ public class AnchorCreation : MonoBehaviour {
 			currentAnchorPos.x = (int)anchorPos;
 			currentAnchorPos.y += (int)anchorPosHigh;
 
-			GameObject newTile = Instantiate(typesOfAnchors [anchorNumber], currentAnchorPos, Quaternion.identity) as GameObject;
-			newTile.tag = "AnchorPoint";
+			GameObject newAnchor = Instantiate(typesOfAnchors [anchorNumber], currentAnchorPos, Quaternion.identity) as GameObject;
+			newAnchor.tag = "AnchorPoint";
 
 			if (useRandomColorArray) {
-				SpriteRenderer spr = newTile.GetComponentInChildren <SpriteRenderer> ();
+				SpriteRenderer spr = newAnchor.GetComponentInChildren <SpriteRenderer> ();
 				spr.color = anchorColors [Random.Range (0, anchorColors.Length)];
 			}
 
