@@ -22,8 +22,7 @@ public class AnchorRotation : MonoBehaviour {
                 // Update the rotation of the object for frame-rate independent movement
                transform.Rotate (rotation * Time.deltaTime, space);
 			} else {
-				Vector3 rotation = this.rotation * Time.deltaTime;
-				Quaternion deltaRotation = Quaternion.Euler (rotation);
+				Quaternion deltaRotation = Quaternion.Euler (rotation * Time.deltaTime);
 				// With a child Rigidbody the child is turned through physics, and space is
 				// ignored; without one this transform turns.
 				childRB.MoveRotation (childRB.rotation * deltaRotation);
